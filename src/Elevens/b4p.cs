@@ -175,8 +175,8 @@ public class b4p {
 			tdRunning = System.Threading.Thread.CurrentThread;
 			b4pdir = System.IO.Path.GetDirectoryName( System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase );
 			cPPC = "true";
-			if (b4pdir.StartsWith("file:\\")) {
-				b4pdir = b4pdir.Remove(0, 6);
+			if (b4pdir.StartsWith("file:")) {
+				b4pdir = b4pdir.Remove(0, 5).TrimStart('\\');
 				if (System.Environment.OSVersion.Platform != System.PlatformID.WinCE) {
 					cPPC = "false";
 				}
