@@ -45,6 +45,7 @@ public class GameTests {
 		new b4p(new string[0]);
 		watchdog.Dispose();
 		Assert.True(dialog == null, dialog);
+		Assert.True(game != null, "the window did not come up");
 		if (failure != null) {
 			throw new Exception(failure.Message, failure);
 		}
