@@ -83,15 +83,29 @@ public class CEnhancedForm : Form, IEnhancedControl {
 	}
 }
 
-public class CEnhancedImageButton : Button, IEnhancedControl {
+public class CEnhancedButton : Button, IEnhancedControl {
 	public string name;
+	protected b4p b4p;
+
+	public CEnhancedButton(b4p b4p) {
+		this.b4p = b4p;
+	}
+
+	public void AddEvents() {
+		AddRunTimeEvent("Click", name + "_click");
+	}
+
+	public void AddRunTimeEvent(string eventName, string subName) {
+		b4p.CEnhancedObject.AddRunTimeEvent(this, name, eventName, subName);
+	}
+}
+
+public class CEnhancedImageButton : CEnhancedButton {
 	public string imageMode;
 	public bool Transparent;
-	private b4p b4p;
 	private Bitmap myBitmap;
 
-	public CEnhancedImageButton(b4p b4p) {
-		this.b4p = b4p;
+	public CEnhancedImageButton(b4p b4p) : base(b4p) {
 	}
 
 	public Bitmap MyBitmap {
@@ -102,14 +116,6 @@ public class CEnhancedImageButton : Button, IEnhancedControl {
 			myBitmap = value;
 			Refresh();
 		}
-	}
-
-	public void AddEvents() {
-		AddRunTimeEvent("Click", name + "_click");
-	}
-
-	public void AddRunTimeEvent(string eventName, string subName) {
-		b4p.CEnhancedObject.AddRunTimeEvent(this, name, eventName, subName);
 	}
 
 	protected override void OnTextChanged(EventArgs e) {
@@ -133,23 +139,6 @@ public class CEnhancedImageButton : Button, IEnhancedControl {
 			e.Graphics.DrawImage(image, r);
 		}
 		TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
-	}
-}
-
-public class CEnhancedButton : Button, IEnhancedControl {
-	public string name;
-	private b4p b4p;
-
-	public CEnhancedButton(b4p b4p) {
-		this.b4p = b4p;
-	}
-
-	public void AddEvents() {
-		AddRunTimeEvent("Click", name + "_click");
-	}
-
-	public void AddRunTimeEvent(string eventName, string subName) {
-		b4p.CEnhancedObject.AddRunTimeEvent(this, name, eventName, subName);
 	}
 }
 
