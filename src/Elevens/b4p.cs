@@ -279,7 +279,7 @@ public class b4p {
 			for(double var__main_idx=var__main_i==""?0:double.Parse(var__main_i, cul);
 					var__main_idx<=var__main_loopTo;var__main_idx+=1) {
 				var__main_i = var__main_idx.ToString(cul);
-				 ((CEnhancedImageButton)htControls[("_" + Other.FixRuntimeControlName(var__main_ibstr + var__main_i, "main")).ToLower(cul)]).MyBitmap = Other.GetBitmapFromString(__main_imagelist1[(int) var__main_maximage]);
+				 ((CEnhancedImageButton)htControls[("_" + Other.FixRuntimeControlName(var__main_ibstr + var__main_i, "main")).ToLower(cul)]).MyBitmap = Other.GetBitmapFromString(__main_imagelist1[var__main_maximage]);
 			}
 			__main_clearselections();
 			return "";
@@ -317,16 +317,16 @@ public class b4p {
 			__main_cleartable();
 			Other.Sound(System.IO.Path.Combine(b4pdir, "Shuffle.wav"));
 			__main_remainder.Text = 52.ToString(cul);
-			System.Threading.Thread.Sleep((int) 500);
+			System.Threading.Thread.Sleep(500);
 			var__main_i = 0.ToString(cul);
 			double var__main_loopTo = var__main_deck.GetLength(0)-1;
 			for(double var__main_idx=var__main_i==""?0:double.Parse(var__main_i, cul);
 					var__main_idx<=var__main_loopTo;var__main_idx+=1) {
 				var__main_i = var__main_idx.ToString(cul);
 				var__main_j = rnd.Next(0, var__main_deck.GetLength(0)).ToString(cul);
-				var__main_temp = (int) (var__main_deck[(int)(var__main_j==""?0:double.Parse(var__main_j, cul))]);
-				var__main_deck[(int)(var__main_j==""?0:double.Parse(var__main_j, cul))] = (int) (var__main_deck[(int)(var__main_i==""?0:double.Parse(var__main_i, cul))]);
-				var__main_deck[(int)(var__main_i==""?0:double.Parse(var__main_i, cul))] = (int) (var__main_temp);
+				var__main_temp = var__main_deck[(int)(var__main_j==""?0:double.Parse(var__main_j, cul))];
+				var__main_deck[(int)(var__main_j==""?0:double.Parse(var__main_j, cul))] = var__main_deck[(int)(var__main_i==""?0:double.Parse(var__main_i, cul))];
+				var__main_deck[(int)(var__main_i==""?0:double.Parse(var__main_i, cul))] = var__main_temp;
 			}
 			var__main_nextcard = 0;
 			var__main_i = 1.ToString(cul);
@@ -351,14 +351,14 @@ public class b4p {
 		try {
 			var__main_pos = ((var__main_i==""?0:double.Parse(var__main_i, cul)) - 1).ToString(cul);
 			Other.Sound(System.IO.Path.Combine(b4pdir, "Deal.wav"));
-			var__main_tableau[(int)(var__main_pos==""?0:double.Parse(var__main_pos, cul))] = (int) (var__main_deck[(int) var__main_nextcard]%13+1);
+			var__main_tableau[(int)(var__main_pos==""?0:double.Parse(var__main_pos, cul))] = var__main_deck[var__main_nextcard]%13+1;
 			if (LCompareEqual(var__main_tableau[(int)(var__main_pos==""?0:double.Parse(var__main_pos, cul))].ToString(cul), "13")) {
-				var__main_tableau[(int)(var__main_pos==""?0:double.Parse(var__main_pos, cul))] = (int) (14);
+				var__main_tableau[(int)(var__main_pos==""?0:double.Parse(var__main_pos, cul))] = 14;
 			}
-			((CEnhancedImageButton)htControls[("_" + Other.FixRuntimeControlName(var__main_ibstr + var__main_i, "main")).ToLower(cul)]).MyBitmap = Other.GetBitmapFromString(__main_imagelist1[(int) var__main_deck[(int) var__main_nextcard]]);
+			((CEnhancedImageButton)htControls[("_" + Other.FixRuntimeControlName(var__main_ibstr + var__main_i, "main")).ToLower(cul)]).MyBitmap = Other.GetBitmapFromString(__main_imagelist1[var__main_deck[var__main_nextcard]]);
 			__main_remainder.Text = (double.Parse(__main_remainder.Text, cul) - 1).ToString(cul);
-			var__main_nextcard = (int) (var__main_nextcard+1);
-			System.Threading.Thread.Sleep((int) 250);
+			var__main_nextcard = var__main_nextcard+1;
+			System.Threading.Thread.Sleep(250);
 			return "";
 		}
 		catch (Exception ex) {
@@ -486,10 +486,10 @@ public class b4p {
 
 	private string __main_checkselections(int var__main_this) {
 		try {
-			var__main_selected[(int) var__main_selections] = (int) (var__main_this-1);
-			var__main_selections = (int) (var__main_selections+1);
-			if (LCompareEqual(var__main_selections.ToString(cul), "2")  &&  var__main_tableau[(int) var__main_selected[0]] + var__main_tableau[(int) var__main_selected[1]] < 23) {
-				if (LCompareEqual((var__main_tableau[(int) var__main_selected[0]] + var__main_tableau[(int) var__main_selected[1]]).ToString(cul), "11")) {
+			var__main_selected[var__main_selections] = var__main_this-1;
+			var__main_selections = var__main_selections+1;
+			if (LCompareEqual(var__main_selections.ToString(cul), "2")  &&  var__main_tableau[var__main_selected[0]] + var__main_tableau[var__main_selected[1]] < 23) {
+				if (LCompareEqual((var__main_tableau[var__main_selected[0]] + var__main_tableau[var__main_selected[1]]).ToString(cul), "11")) {
 					__main_dealtoselections();
 				}
 				else {
@@ -497,7 +497,7 @@ public class b4p {
 				}
 			}
 			else if (LCompareEqual(var__main_selections.ToString(cul), "3")) {
-				if (LCompareEqual((var__main_tableau[(int) var__main_selected[0]] + var__main_tableau[(int) var__main_selected[1]] + var__main_tableau[(int) var__main_selected[2]]).ToString(cul), "37")) {
+				if (LCompareEqual((var__main_tableau[var__main_selected[0]] + var__main_tableau[var__main_selected[1]] + var__main_tableau[var__main_selected[2]]).ToString(cul), "37")) {
 					__main_dealtoselections();
 				}
 				else {
@@ -559,11 +559,11 @@ public class b4p {
 
 	private string __main_removeselection(int var__main_this) {
 		try {
-			var__main_this = (int) (var__main_this-1);
+			var__main_this = var__main_this-1;
 			if (LCompareEqual(var__main_selections.ToString(cul), "2")  &&  CompareEqual(var__main_selected[0].ToString(cul), var__main_this.ToString(cul))) {
-				var__main_selected[0] = (int) (var__main_selected[1]);
+				var__main_selected[0] = var__main_selected[1];
 			}
-			var__main_selections = (int) (var__main_selections-1);
+			var__main_selections = var__main_selections-1;
 			return "";
 		}
 		catch (Exception ex) {
