@@ -578,11 +578,11 @@ public class b4p {
 		string var__main_highest = "";
 		string var__main_hasjacks = "";
 		string var__main_hasqueens = "";
-		string var__main_hasaces = "";
+		string var__main_haskings = "";
 		try {
 			var__main_hasjacks = "false";
 			var__main_hasqueens = "false";
-			var__main_hasaces = "false";
+			var__main_haskings = "false";
 			var__main_highest = (var__main_tableau.GetLength(0)-1).ToString(cul);
 			var__main_i = 0.ToString(cul);
 			double var__main_loopTo = var__main_highest==""?0:double.Parse(var__main_highest, cul);
@@ -596,10 +596,10 @@ public class b4p {
 					var__main_hasqueens = bool.Parse("true".ToLower(cul)).ToString(cul);
 				}
 				else if (LCompareEqual(var__main_tableau[(int)(var__main_i==""?0:double.Parse(var__main_i, cul))].ToString(cul), "14")) {
-					var__main_hasaces = bool.Parse("true".ToLower(cul)).ToString(cul);
+					var__main_haskings = bool.Parse("true".ToLower(cul)).ToString(cul);
 				}
 			}
-			if (var__main_hasjacks.ToLower(cul) == "true"  &&  var__main_hasqueens.ToLower(cul) == "true"  &&  var__main_hasaces.ToLower(cul) == "true") {
+			if (var__main_hasjacks.ToLower(cul) == "true"  &&  var__main_hasqueens.ToLower(cul) == "true"  &&  var__main_haskings.ToLower(cul) == "true") {
 				return "";
 			}
 			var__main_i = 0.ToString(cul);
